@@ -35,8 +35,8 @@ namespace TranslationMachine
         // translation memory strings
         private Dictionary<int, string> srcTrngData = null;
         /// <summary>
-        /// Word count of each raw line, split on single spaces before trimming. It is used only by
-        /// the length heuristic.
+        /// Word count of each trimmed line, split on single spaces. It is used only by the length
+        /// heuristic.
         /// </summary>
         private Dictionary<int, int> srcTrngDataLength = null;
         private Dictionary<int, string> destTrngData = null;
@@ -100,7 +100,7 @@ namespace TranslationMachine
             while (str != null)
             {
                 srcTrngData.Add(num, str.Trim());
-                srcTrngDataLength.Add(num, str.Split(' ').Length);
+                srcTrngDataLength.Add(num, str.Trim().Split(' ').Length);
                 str = sr.ReadLine();
                 num++;
             }
@@ -334,7 +334,7 @@ namespace TranslationMachine
                 TranslationResult result = new TranslationResult();
                 result.SourceLanguageSentence = sourceSentence;
                 result.DestinationLanguageSentence = destSentence;
-                result.SourceSentenceMapping = sTER.alignment;
+                result.SourceSentenceMapping = sourceMappings;
                 result.DestinationSentenceMapping = tMappings;
 
                 resultSet.Add(result);
