@@ -70,13 +70,14 @@ namespace TranslationMachine
             StreamReader sr = new StreamReader(sourceFilePath);
 
             // Translation runs off the UI thread, and the continuation closes the writer once the
-            // task ends, even if it faulted. The reader is never closed here.
+            // task ends, even if it faulted, and the reader with it.
             Task.Run(() => DoTranslation(sw, sr)).ContinueWith((taskResult) =>
             {
                 if (sw != null)
                 {
                     sw.Close();
                 }
+                sr.Close();
             });
         }
 
@@ -176,7 +177,7 @@ namespace TranslationMachine
         /// <summary>
         /// Wraps each run of words sharing the same edit letter in one tag pair, and leaves matched
         /// words (space) untagged. For "a b c" with mapping "SS " this gives " &lt;S&gt;a
-        /// b&lt;/S&gt; c". A run at the end of the sentence gets no closing tag.
+        /// b&lt;/S&gt; c". A run at the end of the sentence is closed too.
         /// </summary>
         private string GetSentenceWithXMLMapping(string sentence, char[] mapping)
         {
@@ -214,6 +215,9 @@ namespace TranslationMachine
 
                 prevLetter = curLetter;
             }
+
+            if (prevLetter != ' ')
+                result += "</" + prevLetter + ">";
 
             return result;
         }
