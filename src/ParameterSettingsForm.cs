@@ -12,6 +12,8 @@ namespace TranslationMachine
         public event ParameterChangeEventDelegate ParameterChangedEvent;
 
         private string parameterFile = string.Empty;
+        // Has no control here; the value handed in is written back as it came, when there is one.
+        private string isExtraSpaceBetweenTranslatedWordsNeeded = null;
 
         /// <summary>
         /// paramKeyValues must contain every key from Resource.Keys[0] to [16]. A missing key
@@ -39,6 +41,7 @@ namespace TranslationMachine
 			this.chkboxEnableTargetComparison.Checked = Convert.ToBoolean(paramKeyValues [Resource.Keys [14]]);
 			this.txtboxPostEditedSourceFileName.Text = paramKeyValues [Resource.Keys[15]];
 			this.txtboxPostEditedTargetFileName.Text = paramKeyValues [Resource.Keys[16]];
+			paramKeyValues.TryGetValue(Resource.Keys[17], out this.isExtraSpaceBetweenTranslatedWordsNeeded);
 			// Runs after the other keys. SelectedIndex is set from the enum value, so the enum
 			// order must match the combo items "Word Level" then "Character Level".
 			this.cmbboxDeletionCostContext.SelectedIndex = (int)Resource.GetDeletionCostContextEnumFromString(paramKeyValues [Resource.Keys [7]]);
@@ -46,8 +49,8 @@ namespace TranslationMachine
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            // The parameter file is truncated and rewritten in full. Any line not among these 17
-            // keys is lost.
+            // The parameter file is truncated and rewritten in full. Any line not among the keys of
+            // Resource.Keys is lost.
             StreamWriter sw = new StreamWriter(this.parameterFile);
 			sw.WriteLine (Resource.Keys [0] + "=" + this.txtboxDataFolder.Text);
 			sw.WriteLine (Resource.Keys [1] + "=" + this.txtboxSource.Text);
@@ -70,6 +73,8 @@ namespace TranslationMachine
 			sw.WriteLine (Resource.Keys[14] + "=" + this.chkboxEnableTargetComparison.Checked.ToString());
 			sw.WriteLine (Resource.Keys [15] + "=" + this.txtboxPostEditedSourceFileName.Text);
 			sw.WriteLine (Resource.Keys [16] + "=" + this.txtboxPostEditedTargetFileName.Text);
+			if (this.isExtraSpaceBetweenTranslatedWordsNeeded != null)
+				sw.WriteLine (Resource.Keys [17] + "=" + this.isExtraSpaceBetweenTranslatedWordsNeeded);
 
             // Closed before raising the event, so listeners that reread the file see the flushed
             // contents.
