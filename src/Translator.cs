@@ -104,6 +104,7 @@ namespace TranslationMachine
                 str = sr.ReadLine();
                 num++;
             }
+            sr.Close();
 
             destTrngData = GetData(destFile);
             alignmentData = GetData(alignmentFile);
@@ -126,8 +127,6 @@ namespace TranslationMachine
             // Leaves the postings null if the file is missing, and a lookup with indexing enabled
             // would then fail.
             LoadPostings();
-
-            sr.Close();
         }
 
         private Dictionary<int, string> GetData(string filename)
@@ -158,25 +157,30 @@ namespace TranslationMachine
             {
                 postings = new Dictionary<string, List<int>>();
                 StreamReader sr = new StreamReader(PostingsFile);
-
-                string str = sr.ReadLine();
-                while (str != null)
+                try
                 {
-                    var token = str.Split(':')[0];
-
-                    List<int> lst = new List<int>();
-                    var numbers = str.Split(':')[1].Trim().Split('|');
-                    foreach (string id in numbers)
+                    string str = sr.ReadLine();
+                    while (str != null)
                     {
-                        int temp = 0;
-                        if (int.TryParse(id, out temp))
-                            lst.Add(Convert.ToInt32(id));
-                    }
+                        var token = str.Split(':')[0];
 
-                    postings.Add(token, lst);
-                    str = sr.ReadLine();
+                        List<int> lst = new List<int>();
+                        var numbers = str.Split(':')[1].Trim().Split('|');
+                        foreach (string id in numbers)
+                        {
+                            int temp = 0;
+                            if (int.TryParse(id, out temp))
+                                lst.Add(Convert.ToInt32(id));
+                        }
+
+                        postings.Add(token, lst);
+                        str = sr.ReadLine();
+                    }
                 }
-                sr.Close();
+                finally
+                {
+                    sr.Close();
+                }
             }
         }
 
