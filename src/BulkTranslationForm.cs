@@ -70,7 +70,7 @@ namespace TranslationMachine
             StreamReader sr = new StreamReader(sourceFilePath);
 
             // Translation runs off the UI thread, and the continuation closes the writer once the
-            // task ends, even if it faulted, and the reader with it.
+            // task ends, even if it faulted, and the reader with it. A fault is then shown.
             Task.Run(() => DoTranslation(sw, sr)).ContinueWith((taskResult) =>
             {
                 if (sw != null)
@@ -78,6 +78,8 @@ namespace TranslationMachine
                     sw.Close();
                 }
                 sr.Close();
+                if (taskResult.IsFaulted)
+                    MessageBox.Show(taskResult.Exception.InnerException.Message, "Bulk Translation", MessageBoxButtons.OK);
             });
         }
 
