@@ -168,9 +168,9 @@ namespace TranslationMachine
                         var numbers = str.Split(':')[1].Trim().Split('|');
                         foreach (string id in numbers)
                         {
-                            int temp = 0;
-                            if (int.TryParse(id, out temp))
-                                lst.Add(Convert.ToInt32(id));
+                            int sentenceId;
+                            if (int.TryParse(id, out sentenceId))
+                                lst.Add(sentenceId);
                         }
 
                         postings.Add(token, lst);
@@ -204,16 +204,13 @@ namespace TranslationMachine
                     }
                 }
 
-                Dictionary<int, string> tmpDict = new Dictionary<int, string>();
                 foreach (int id in maps)
                 {
-                    if (!tmpDict.Keys.Contains(id))
+                    if (!dictTmpSrcData.Keys.Contains(id))
                     {
-                        tmpDict.Add(id, srcTrngData[id]);
+                        dictTmpSrcData.Add(id, srcTrngData[id]);
                     }
                 }
-
-                dictTmpSrcData = tmpDict;
             }
             else
             {
