@@ -539,21 +539,21 @@ namespace TranslationMachine
             foreach (string part in parts)
             {
                 string[] sArray = part.Split('-');
-                int one = int.Parse(sArray[0]);
-                int two = int.Parse(sArray[1]);
+                int sourceIndex = int.Parse(sArray[0]);
+                int targetIndex = int.Parse(sArray[1]);
 
-                if (one == 0 || two == 0)
+                if (sourceIndex == 0 || targetIndex == 0)
                     continue;
 
-                if (result.ContainsKey(one))
+                if (result.ContainsKey(sourceIndex))
                 {
-                    result[one].Add(two);
+                    result[sourceIndex].Add(targetIndex);
                 }
                 else
                 {
                     List<int> tmpLst = new List<int>();
-                    tmpLst.Add(two);
-                    result.Add(one, tmpLst);
+                    tmpLst.Add(targetIndex);
+                    result.Add(sourceIndex, tmpLst);
                 }
             }
 
